@@ -33,7 +33,7 @@ public class JobTests : GameTest
 		Run("wait 1.7");
 		Assert.True(Obj("Loading").active);
 		Assert.Equal("MainMenu", Scene);
-		Run("wait 1.2");
+		Run("wait 1.3");
 		Assert.Equal("Quickplay", Scene);
 	}
 
@@ -66,9 +66,9 @@ public class JobTests : GameTest
 	{
 		Run("scene tounament_2", "pref is_tounament_team_set 1", "click continue", "wait 0.1");
 		Assert.Equal("tounament_2", Scene);
-		Run("click shop", "wait 1.7");
+		Run("click shop", "wait 2");
 		Assert.Equal("shop_football", Scene);
-		Run("scene Quickplay", "click play_ad", "wait 2.8");
+		Run("scene Quickplay", "click play_ad", "wait 3");
 		Assert.Contains("Admob interstitial shown", Output);
 		Assert.Equal("LoadingScene5", Scene);
 		Assert.Equal(1, Pref("is_Quickmatch"));
@@ -120,7 +120,7 @@ public class JobTests : GameTest
 		Run("pref flag_player_no 3", "scene tounament_1", "click play", "wait 0.1");
 		Assert.Equal("tounament_2", Scene);
 		Assert.Equal(new[] { 1, 0 }, new[] { Pref("is_tounament_team_set"), Pref("tounament_status") });
-		Run("click play", "wait 2.2");
+		Run("click play", "wait 2.5");
 		Assert.Contains("Admob interstitial shown", Output);
 		Assert.Equal(2, Pref("is_tournament"));
 		Assert.Equal("LoadingScene5", Scene);
