@@ -40,8 +40,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour b in Scripts())
 					b.Call("Awake");
 			}
-			Time.deltaTime = seconds * Time.timeScale;
-			Time.time += Time.deltaTime;
+			Time.time += seconds * Time.timeScale;
 			foreach (MonoBehaviour b in Scripts())
 				if (!b.started && b.gameObject.activeInHierarchy)
 				{

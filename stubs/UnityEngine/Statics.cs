@@ -45,7 +45,6 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float time;
-		public static float deltaTime;
 	}
 
 	public static class Screen
