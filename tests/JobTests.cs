@@ -160,7 +160,7 @@ public class JobTests : GameTest
 		Assert.Equal(new[] { "flag_5", "flag_7" }, new[] { Texture("result_flag_player"), Texture("result_flag_opponent") });
 		Run("pref score_opponent 2", "send NextHalf winner", "send NextHalf manage_window");
 		Assert.Equal("Team 7  Is Winer", Get<GUIText>("status").text);
-		Assert.True(Obj("gameover_window").active);
+		Assert.Equal(new[] { true, true, false }, new[] { Obj("gameover_window").active, Obj("Next").active, Obj("Replay").active });
 		Assert.Equal(1, Pref("tounament_status"));
 	}
 

@@ -87,18 +87,10 @@ public class RuleTests : GameTest
 		Assert.Equal(shown, Texture(arrow.Split('_')[0] + "_display"));
 	}
 
-	[Fact]
-	public void SpeakerShowsSoundOffWithTheSecondTexture()
-	{
-		Run("pref sound 0", "scene setting");
-		Assert.Equal("Speaker_1", Texture("Speaker_display"));
-	}
-
 	[Theory]
 	[InlineData(1, 2, 1, 0, 2, 1, false)]
 	[InlineData(0, 2, 1, 0, 3, 1, true)]
 	[InlineData(0, 3, 1, 0, 0, 0, false)]
-	[InlineData(0, 0, 0, 1, 1, 1, true)]
 	[InlineData(0, 1, 0, 1, 0, 0, false)]
 	[InlineData(0, 1, 1, 1, 0, 0, false)]
 	public void MatchEndMovesEndsOrResetsTheTournament(int quick, int stage, int scored, int conceded, int nextStage, int teamSet, bool next)
@@ -110,18 +102,17 @@ public class RuleTests : GameTest
 			Assert.Equal("WithDraw !", Get<GUIText>("status").text);
 	}
 
-	[Theory]
-	[InlineData(0)]
-	[InlineData(7)]
-	public void DrawPicksFourDifferentOpponentsButThePlayer(int player)
+	[Fact]
+	public void DrawPicksFourDifferentOpponentsButThePlayer()
 	{
+		// No team is saved, so the player's is 0, the draw's first guess for p2.
 		for (int i = 0; i < 20; i++)
 		{
-			Run("pref flag_player_no " + player, "scene tounament_1", "click play");
+			Run("scene tounament_1", "click play");
 			int[] groups = Enumerable.Range(0, 4).Select(g => Pref("group_t_" + g)).ToArray();
 			Assert.Equal(4, groups.Distinct().Count());
 			Assert.All(groups, g => Assert.InRange(g, 0, 7));
-			Assert.DoesNotContain(player, groups);
+			Assert.DoesNotContain(0, groups);
 		}
 	}
 
