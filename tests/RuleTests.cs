@@ -126,7 +126,7 @@ public class RuleTests : GameTest
 		Obj("corner_taker").transform.eulerAngles = new Vector3(0, 90, 0);
 		Run("set camera InGameState_Script candidateToThrowIn corner_taker", "wait 0.1");
 		Vector3 p = Obj("camera").transform.position;
-		Assert.Equal(new[] { 15f, 3f, 40f }, new[] { p.x, p.y, p.z }, new FloatEquality());
+		Assert.Equal(new[] { 15f, 3f, 40f }, new[] { p.x, p.y, p.z }.Select(v => (float)System.Math.Round(v, 3)));
 	}
 
 	[Fact]
@@ -173,11 +173,5 @@ public class RuleTests : GameTest
 		Assert.Equal("LoadingScene5", Scene);
 		Run("scene Quit", "key Escape");
 		Assert.True(Application.quit);
-	}
-
-	class FloatEquality : System.Collections.Generic.IEqualityComparer<float>
-	{
-		public bool Equals(float a, float b) { return System.Math.Abs(a - b) < 0.001f; }
-		public int GetHashCode(float f) { return 0; }
 	}
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
 
 		class Routine
 		{
-			public MonoBehaviour owner;
 			public IEnumerator steps;
 			public float until;
 		}
@@ -28,10 +27,7 @@ namespace UnityEngine
 			if (pending != null)
 			{
 				foreach (GameObject o in objects)
-				{
 					o.destroyed = true;
-					o.components.ForEach(c => c.destroyed = true);
-				}
 				objects.Clear();
 				routines.Clear();
 				Application.loadedLevelName = pending;
@@ -49,10 +45,10 @@ namespace UnityEngine
 				}
 			Run("Update");
 			foreach (Routine r in routines.ToArray())
-				if (r.owner && Time.time >= r.until)
+				if (Time.time >= r.until)
 				{
 					routines.Remove(r);
-					Resume(r.owner, r.steps);
+					Resume(r.steps);
 				}
 			Run("LateUpdate");
 			Input.touches = new Touch[0];
@@ -76,12 +72,12 @@ namespace UnityEngine
 			return found;
 		}
 
-		internal static void Resume(MonoBehaviour owner, IEnumerator steps)
+		internal static void Resume(IEnumerator steps)
 		{
 			if (steps.MoveNext())
 			{
 				WaitForSeconds wait = steps.Current as WaitForSeconds;
-				routines.Add(new Routine { owner = owner, steps = steps, until = Time.time + (wait == null ? 0 : wait.seconds) });
+				routines.Add(new Routine { steps = steps, until = Time.time + (wait == null ? 0 : wait.seconds) });
 			}
 		}
 	}

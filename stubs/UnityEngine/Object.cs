@@ -27,7 +27,7 @@ namespace UnityEngine
 	{
 		internal bool started;
 
-		public void StartCoroutine(IEnumerator routine) { Engine.Resume(this, routine); }
+		public void StartCoroutine(IEnumerator routine) { Engine.Resume(routine); }
 
 		// Calls a method of the script by name, public or private, as Unity calls its messages.
 		internal bool Call(string method, params object[] args)

@@ -69,7 +69,7 @@ namespace UnityEngine
 		public static KeyCode keyDown;
 		public static int touchCount { get { return touches.Length; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
-		public static bool GetKeyDown(KeyCode key) { return key != KeyCode.None && key == keyDown; }
+		public static bool GetKeyDown(KeyCode key) { return key == keyDown; }
 	}
 
 	public static class Random
