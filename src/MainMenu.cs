@@ -69,7 +69,7 @@ public class MainMenu : MonoBehaviour {
 
 					}
 					if (t.phase == TouchPhase.Ended) {
-						if(GetComponent<GUITexture>().HitTest(t.position))
+						if(!is_btn_press && GetComponent<GUITexture>().HitTest(t.position))
 						{
 							ActionUp();
 						}
@@ -115,7 +115,7 @@ public class MainMenu : MonoBehaviour {
 	
 	public void OnMouseUp()
 	{
-		// Only mouse clicks check the lock; the touch path in Update calls ActionUp directly.
+		// Touches check the same lock in Update.
 		if(!is_btn_press && !IsMobile())
 		{ 
 		

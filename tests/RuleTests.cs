@@ -35,6 +35,9 @@ public class RuleTests : GameTest
 		Run("scene MainMenu", "click abtn_QuickPlay", "click abtn_tournament", "wait 3");
 		Assert.Equal(1, Pref("is_Quickmatch"));
 		Assert.Equal("Quickplay", Scene);
+		Run("scene MainMenu", "platform android", "tap abtn_QuickPlay", "tap abtn_tournament", "wait 3");
+		Assert.Equal(1, Pref("is_Quickmatch"));
+		Assert.Equal("Quickplay", Scene);
 	}
 
 	[Fact]
