@@ -85,8 +85,6 @@ public static class Commands
 			v = Enum.Parse(type, value);
 		else if (type == typeof(GameObject))
 			v = value == "null" ? null : Any(value);
-		else if (typeof(Component).IsAssignableFrom(type))
-			v = Any(value).components.First(type.IsInstanceOfType);
 		else
 			v = Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 		f.SetValue(target, v);
