@@ -49,7 +49,6 @@ public class PlayerGallary : MonoBehaviour {
 	private GameObject cylnder_player;
 	private GameObject cylnder_oplayer;
 	private GameObject model_player,model_oplayer;
-	private int abc;
 	public bool is_tounament;
 
 	public GUITexture arrow_back;

@@ -28,7 +28,6 @@ public class Settings : MonoBehaviour {
 	public static int no_times = 0;
 	public static int no_mode;
 	public static int no_speaker;
-	private int abc;
 	public Texture2D[] textures;
 	public GUITexture gui_texture;
 	
