@@ -27,7 +27,7 @@ public class GameFlags : MonoBehaviour {
 
 			teamno=PlayerPrefs.GetInt("flag_oplayer_no");
 		}
-		text_gui.text=""+name_[teamno];
+		text_gui.text=name_[teamno];
 		GetComponent<GUITexture>().texture=Flag[teamno];
 	}
 	#endregion
